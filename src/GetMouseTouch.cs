@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class GetMouseTouch : MonoBehaviour {
+    private Rigidbody rig;
+    public static float maxForce = 30f;
+    public static float force = 5f;
+
+	// Use this for initialization
+	void Awake () {
+        rig = GetComponent<Rigidbody>();
+        
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+    void OnMouseDown()
+    {
+        Vector3 hitPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        // VelocityChange ignores the ball's mass.
+        rig.AddForceAtPosition(Vector3.back * force, hitPoint, ForceMode.VelocityChange);
+        TortureController.Shoot();
+    }
+    public static void ForceChange(float value)
+    {
+        // A value of 0.5 gives 5 + 15 = 20.
+        force = 5f + value * maxForce;
+       
+    }
+}
