@@ -11,7 +11,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public static List<GameObject> objects = new List<GameObject>();
+        internal static List<GameObject> objects = new List<GameObject>();
         public static Action<int> build;
         internal static bool building;
         internal static List<(MonoBehaviour owner, string name, IEnumerator routine)> routines = new List<(MonoBehaviour, string, IEnumerator)>();
