@@ -17,7 +17,9 @@ public class GetMouseTouch : MonoBehaviour {
 	}
     void OnMouseDown()
     {
-        Vector3 hitPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        Vector3 screenPoint = Input.mousePosition;
+        screenPoint.z = Camera.main.WorldToScreenPoint(transform.position).z;
+        Vector3 hitPoint = Camera.main.ScreenToWorldPoint(screenPoint);
         // VelocityChange ignores the ball's mass.
         rig.AddForceAtPosition(Vector3.back * force, hitPoint, ForceMode.VelocityChange);
         TortureController.Shoot();

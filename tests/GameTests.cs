@@ -111,8 +111,8 @@ public class GameTests
     {
         var output = Play("Next\npick photo.png\nNext\nFemale\nNext\nhit 1 2\nhit 1 2\nReload\nhit 1 2\n");
         var screens = Screens(output);
-        Assert.Contains("victim Female, hits , force 5, velocity (0, 0, 0), face 256x192", screens[5]);
-        Assert.Contains("hits 2, force 5, velocity (0, 0, -10)", screens[7]);
+        Assert.Contains("victim Female, hits , force 5, velocity (0, 0, 0), spin (0, 0, 0), face 256x192", screens[5]);
+        Assert.Contains("hits 2, force 5, velocity (0, 0, -10), spin (-20, 10, 0)", screens[7]);
         Assert.Contains("hits 1, force 5, velocity (0, 0, -5)", screens[9]);
         Assert.Equal(3, output.Count(l => l is "Sound punch" or "Sound slap" or "Sound kick"));
     }

@@ -110,6 +110,7 @@ namespace UnityEngine
     public class Transform : Component
     {
         public Vector3 localPosition;
+        public Vector3 position => localPosition;
         public Vector3 localScale = new Vector3(1, 1, 1);
     }
 
@@ -177,8 +178,18 @@ namespace UnityEngine
 
     public class Camera : Component
     {
+        // A perspective camera at eye looking along z: a screen point is in pixels from the screen's
+        // centre, its z the depth in world units; focal pixels make one world unit at depth 1.
         public static Camera main = new Camera();
-        public Vector3 ScreenToWorldPoint(Vector3 position) => position;
+        static readonly Vector3 eye = new Vector3(0, 0, -10);
+        const float focal = 10;
+        public Vector3 ScreenToWorldPoint(Vector3 position) => eye + new Vector3(position.x, position.y, focal) * (position.z / focal);
+
+        public Vector3 WorldToScreenPoint(Vector3 position)
+        {
+            var d = position - eye;
+            return new Vector3(d.x * focal / d.z, d.y * focal / d.z, d.z);
+        }
     }
 
     public static class RectTransformUtility
@@ -230,9 +241,14 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        public Vector3 velocity;
+        public Vector3 velocity, angularVelocity;
 
-        public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode) => velocity += force;
+        // A unit inertia: the push off the centre turns into spin.
+        public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode)
+        {
+            velocity += force;
+            angularVelocity += Vector3.Cross(position - transform.position, force);
+        }
     }
 
     public class AudioClip : Object { }
@@ -272,6 +288,8 @@ namespace UnityEngine
         public static Vector3 zero => new Vector3(0, 0, 0);
         public static Vector3 back => new Vector3(0, 0, -1);
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
+        public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
+        public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
         public override string ToString() => $"({x}, {y}, {z})";
     }
