@@ -183,7 +183,8 @@ static class Host
         var victim = GameObject.FindWithTag("head");
         if (victim != null)
         {
-            screen += $" | victim {victim.name}, hits {Object.FindObjectOfType<TortureController>().txtHits.text}, force {GetMouseTouch.force}, velocity {victim.GetComponent<Rigidbody>().velocity}, spin {victim.GetComponent<Rigidbody>().angularVelocity}";
+            var body = victim.GetComponent<Rigidbody>();
+            screen += $" | victim {victim.name}, hits {Object.FindObjectOfType<TortureController>().txtHits.text}, force {GetMouseTouch.force}, velocity {body.velocity}, spin {body.angularVelocity}";
             var face = victim.GetComponent<SpriteRenderer>().sprite;
             if (face != null)
                 screen += $", face {face.rect.width}x{face.rect.height} pivot {face.pivot}, {Transparent(face.texture)} transparent";
