@@ -123,8 +123,8 @@ public class BrushTool : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
     {
         // Normalised pivot that follows the move offset: width 200 moved +50 gives (100-50)/200 =
         // 0.25.
-        Vector2 offset = new Vector2( (width*0.5f - transform.localPosition.x ) / width,  (height*0.5f - transform.localPosition.y) / height);                    
-        TortureController.sFace = Sprite.Create(current, new Rect(0, 0, width, height), offset);
+        Vector2 pivot = new Vector2( (width*0.5f - transform.localPosition.x ) / width,  (height*0.5f - transform.localPosition.y) / height);                    
+        TortureController.sFace = Sprite.Create(current, new Rect(0, 0, width, height), pivot);
         FindObjectOfType<GlobalButtons>().NextButton(); 
     }
 
