@@ -58,7 +58,7 @@ public class BrushTool : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
             if (mouseDown)
             {
                 Vector2 coord;
-                if (!RectTransformUtility.ScreenPointToLocalPointInRectangle(GetComponent<RectTransform>(), (Vector2)Input.mousePosition, Camera.main, out coord))
+                if (!RectTransformUtility.ScreenPointToLocalPointInRectangle(GetComponent<RectTransform>(), Input.mousePosition, Camera.main, out coord))
                 {
                     print("bad");
                     yield return null;
@@ -106,7 +106,7 @@ public class BrushTool : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
         // Only move mode records the grab point; other modes set mouseDown directly.
         if(toolMode == 0)
         if (!RectTransformUtility.ScreenPointToLocalPointInRectangle(GetComponent<RectTransform>(), 
-            (Vector2)Input.mousePosition, Camera.main, out pickedCoord))
+            Input.mousePosition, Camera.main, out pickedCoord))
         {
                 print("bad");
                 return;
