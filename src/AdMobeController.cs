@@ -44,9 +44,7 @@ public class AdMobeController : MonoBehaviour {
 
 	private void RequestBanner()
 	{
-	    string adUnitId = idBaner;
-
-	    this.bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Bottom);
+	    this.bannerView = new BannerView(idBaner, AdSize.SmartBanner, AdPosition.Bottom);
 	    // Create an empty ad request.
 		AdRequest request = new AdRequest.Builder().Build();
 
@@ -63,9 +61,7 @@ public class AdMobeController : MonoBehaviour {
 
 	private void InitInterstitial()
 	{
-	    string adUnitId = idInterstitial;
-
-	    interstitial = new InterstitialAd(adUnitId);
+	    interstitial = new InterstitialAd(idInterstitial);
 	    // Register for ad events.
 	    interstitial.AdLoaded += HandleInterstitialAdLoaded;
 
