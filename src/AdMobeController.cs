@@ -17,7 +17,7 @@ public class AdMobeController : MonoBehaviour {
 	BannerView bannerView;
 	InterstitialAd interstitial;
 
-	bool showIntafterLoad;
+	bool showInterstitialAfterLoad;
 	bool isInterstitialLoading;
 
 	void Awake()
@@ -40,7 +40,7 @@ public class AdMobeController : MonoBehaviour {
 		InitInterstitial();
 	}
 
-	#region Baner
+	#region Banner
 
 	private void RequestBanner()
 	{
@@ -85,7 +85,7 @@ public class AdMobeController : MonoBehaviour {
 	    }else {
             // With no ad ready, a load starts and the show waits for HandleInterstitialAdLoaded.
             LoadInterstitial();
-            showIntafterLoad = true;
+            showInterstitialAfterLoad = true;
         }
 	}
 
@@ -97,12 +97,12 @@ public class AdMobeController : MonoBehaviour {
 	public void HandleInterstitialAdLoaded(object sender, System.EventArgs args)
 	{
 	    isInterstitialLoading = false;
-	    if (showIntafterLoad)
+	    if (showInterstitialAfterLoad)
 	    {
 	        InterstitialShow();
 	    }
 	    // Cleared after the deferred show, so the reload it starts does not show again.
-	    showIntafterLoad = false;
+	    showInterstitialAfterLoad = false;
 	}
 
 	public static void ShowInterstitial()
