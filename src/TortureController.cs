@@ -14,14 +14,14 @@ public class TortureController : MonoBehaviour {
 	public AudioClip[] sndHit;
 	public AudioSource aS;
 
-	public static TortureController init;
+	public static TortureController inst;
 
 	static int hits=0;
 
 	public Slider slider;
 
 	void Awake () {
-		init=this;
+		inst=this;
 		// Resets so each load of this scene counts from zero.
 		hits=0;
 		// sex must be a valid index into prefVictim.
@@ -36,7 +36,7 @@ public class TortureController : MonoBehaviour {
 	}
 
 	public static void Shoot(){
-		init.AddHitPoint();
+		inst.AddHitPoint();
 	}
 
 	public void AddHitPoint(){
